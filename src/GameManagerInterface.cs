@@ -37,7 +37,7 @@ public class GameManagerInterface {
 				data["init"]=init+"";
 				data["himg"]=himg+"";
 			data["name"]=name;
-		data["data"]=U3dCallAndroid.a;
+		data["data"]=U3dCallAndroid.verifyInfo;
 					string str_params=JsonMapper.ToJson(data);
 
 					byte[] post_data = System.Text.Encoding.UTF8.GetBytes(str_params); 

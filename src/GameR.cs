@@ -31,7 +31,7 @@ public class GameR : MonoBehaviour {
 		gameState = gs;
 	}
 	void Awake () {
-		if(!U3dCallAndroid.c()){
+		if(!U3dCallAndroid.CheckPackageName()){
 			return;
 		}
 		if (mapManager == null) {

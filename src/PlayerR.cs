@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// Each setter updates the in-memory field and then flushes to PlayerPrefs straight away, so a

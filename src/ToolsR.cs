@@ -17,4 +17,11 @@ public class ToolsR
         return Vector3.Distance(pos1, pos2);
     }
 
+    // Places count copies of pref at the spawn points in turn.
+    public static void Spawn(GameObject pref, int count, Transform[] points){
+        for (int i = 0; i < count; i++) {
+            Object.Instantiate(pref, points[i % points.Length].position, points[i % points.Length].rotation);
+        }
+    }
+
 }
