@@ -688,9 +688,9 @@ public class PlayUI : MonoBehaviour
 	{
 		if (Mathf.Abs(this.preCameraFovSV - this.cameraFovS.sliderValue) >= 0.05f)
 		{
-			// 37 is used as the FOV span here, not fovmax - fovmin as in Awake; changes under 0.05
-			// are ignored to limit updates.
-			GameR.fov = this.cameraFovS.sliderValue * 37f + GameR.fovmin;
+			// Same fovmin..fovmax mapping as in Awake; changes under 0.05 are ignored to limit
+			// updates.
+			GameR.fov = this.cameraFovS.sliderValue * (GameR.fovmax - GameR.fovmin) + GameR.fovmin;
 			this.preCameraFovSV = this.cameraFovS.sliderValue;
 			Camera.mainCamera.fov = GameR.fov;
 		}

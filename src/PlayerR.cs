@@ -204,9 +204,10 @@ public class PlayerR {
 	
 	public void setETJ(bool bWin, int EKills, int EHeadShots){
 		
-		// Only a kill count larger than the value currently held in EKills is written to storage.
-		// The field itself and the win, loss and headshot counts are not touched here.
+		// Only a kill count larger than the best held in EKills is kept, in the field and in storage.
+		// The win, loss and headshot counts are not touched here.
 		if (EKills > this.EKills) {
+			this.EKills = EKills;
 			PreviewLabs.PlayerPrefs.SetInt(PlayerREKills, EKills);
 		}
 		
