@@ -181,7 +181,10 @@ public class HudTests
 		Assert.True(Play.Hud.eggCool.gameObject.activeSelf);
 		Scene.Run(50f);
 		Assert.False(Play.Hud.eggCool.gameObject.activeSelf);
-		Assert.Equal("1", Play.Hud.sjLabel.text.Substring(0, 1));
+		ZombieQModeManager.crystalBlood = 250.7f;
+		Scene.Frame(0.02f);
+		Assert.Equal("250", Play.Hud.sjLabel.text);
+		Assert.Equal(0.2507f, Play.Hud.sjSlider.sliderValue, 4);
 	}
 
 	[Fact]

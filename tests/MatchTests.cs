@@ -50,6 +50,8 @@ public class MatchTests
 			int gangsters = GameObject.FindGameObjectsWithTag("Gangsters").Length;
 			Assert.Equal(mode == GameMode.ZombieMode ? 6 : mode == GameMode.EliteMode ? 2 : 0, zombies);
 			Assert.Equal(mode == GameMode.ZombieMode ? 0 : 2, gangsters);
+			Assert.Equal(mode == GameMode.ZombieMode ? "0/6" : mode == GameMode.EliteMode ? "0" : "0/2", Play.Hud.killCount.text);
+			Assert.Equal(mode == GameMode.ZombieMode, Play.Hud.sjSlider.gameObject.activeSelf);
 			if (mode == GameMode.ZombieMode) Assert.Equal(GameStringR.needKill.Replace("$", "6"), Play.Message);
 		}
 	}
