@@ -62,12 +62,10 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
 		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 		internal bool awoken, started;
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public void SendMessage(string method) { gameObject.SendMessage(method); }
 		public void SendMessageUpwards(string method) { gameObject.SendMessageUpwards(method); }
 		public void SendMessageUpwards(string method, SendMessageOptions options) { gameObject.SendMessageUpwards(method, options); }
 
@@ -94,8 +92,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		public string tag = "Untagged";
 		private bool activeFlag = true;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -244,7 +240,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
