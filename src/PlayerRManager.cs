@@ -39,7 +39,6 @@ public class PlayerRManager : MonoBehaviour {
 		}
 		preShootTime = Time.time;
 		gun.setBullets(gun.getBullets() - 1, false);
-		player.shootCount++;
 		curGun.SendMessage("shoot1");
 		curGun.SendMessage("ShootSound", SendMessageOptions.DontRequireReceiver);
 	}

@@ -15,10 +15,6 @@ public class PropR : Object {
 	public int power;
 	public GameObject pref;
 
-	public string getName() {
-		return name;
-	}
-
 	public void setName(string name) {
 		this.name = name;
 	}

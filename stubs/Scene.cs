@@ -16,7 +16,6 @@ namespace UnityEngine
 		private static readonly List<KeyValuePair<MonoBehaviour, string>> invokes = new List<KeyValuePair<MonoBehaviour, string>>();
 		private static readonly List<float> invokeTimes = new List<float>();
 		private static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
-		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		// Unloads everything: the next scene starts at time 0 with no timers.
 		public static void Clear()
@@ -141,17 +140,7 @@ namespace UnityEngine
 		// Calls a script's method by name, as the engine's messages do; false when it has none.
 		internal static bool Call(MonoBehaviour target, string method, object[] args)
 		{
-			Type type = target.GetType();
-			int count = args == null ? 0 : args.Length;
-			string key = type.FullName + "." + method + "/" + count;
-			MethodInfo info;
-			if (!methods.TryGetValue(key, out info))
-			{
-				for (Type t = type; t != null && info == null; t = t.BaseType)
-					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (m.Name == method && (m.GetParameters().Length == count || m.GetParameters().Length == 0) && (info == null || m.GetParameters().Length == count)) info = m;
-				methods[key] = info;
-			}
+			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (info == null) return false;
 			try
 			{

@@ -383,10 +383,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
-		public float mass = 1;
 
-		// A force applied over one physics step of 0.02 s.
-		public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+		// A force applied to a mass of 1 over one physics step of 0.02 s.
+		public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
 	}
 
 	public class AudioClip : Object
@@ -470,7 +469,6 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		private readonly Task task;
 		private volatile bool done;
 		public string text;
 		public string error;
@@ -480,7 +478,7 @@ namespace UnityEngine
 		// A POST through HttpClient, which goes through the proxy that http_proxy names.
 		public WWW(string url, byte[] postData)
 		{
-			task = Task.Run(async () =>
+			Task.Run(async () =>
 			{
 				try
 				{
