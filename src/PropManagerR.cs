@@ -12,18 +12,17 @@ public class PropManagerR {
 	}
 
 	public void InitProps() {
-		AddProp(GameStringR.LBlood, "medical", 200, 40);
-		AddProp(GameStringR.LDecoy, "decoy", 300, 60);
-		AddProp(GameStringR.LGrenade, "Grenade1", 200, 10);
-		AddProp(GameStringR.LGrenade, "Grenade2", 300, 12);
-		AddProp(GameStringR.LGrenade, "Grenade3", 400, 15);
-		AddProp(GameStringR.LArmor, "armor", 500, 50);
-		AddProp(GameStringR.LGloves, "gloves", 500, 30);
+		AddProp("medical", 200, 40);
+		AddProp("decoy", 300, 60);
+		AddProp("Grenade1", 200, 10);
+		AddProp("Grenade2", 300, 12);
+		AddProp("Grenade3", 400, 15);
+		AddProp("armor", 500, 50);
+		AddProp("gloves", 500, 30);
 	}
 
-	private void AddProp(string name, string spriteName, int price, int power) {
+	private void AddProp(string spriteName, int price, int power) {
 		PropR prop = new PropR();
-		prop.setName(name);
 		prop.setSpriteName(spriteName);
 		prop.setPrice(price);
 		prop.setPower(power);

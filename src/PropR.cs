@@ -8,16 +8,11 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 public class PropR : Object {
 	public const string PropCount = "Prop.count";
 
-	public new string name;
 	public string spriteName;
 	public int count;
 	public int price;
 	public int power;
 	public GameObject pref;
-
-	public void setName(string name) {
-		this.name = name;
-	}
 
 	public void setSpriteName(string spriteName) {
 		this.spriteName = spriteName;
