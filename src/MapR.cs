@@ -60,7 +60,7 @@ public class MapR :Object{
 	
 	public void setActive(bool active) {
 		this.active = active;
-		PreviewLabs.PlayerPrefs.SetBool(MapActive+spriteName, active);
+		PreviewLabs.PlayerPrefs.SetBool(MapActive+index, active);
 		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
@@ -73,15 +73,15 @@ public class MapR :Object{
 	}
 
 	public void setMapRank(int level,int stars){
-		PreviewLabs.PlayerPrefs.SetInt(MapRank+spriteName+level, stars);
+		PreviewLabs.PlayerPrefs.SetInt(MapRank+index+"."+level, stars);
 		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public int getMapRank(int level){
-		return PreviewLabs.PlayerPrefs.GetInt(MapRank+spriteName+level, 0);
+		return PreviewLabs.PlayerPrefs.GetInt(MapRank+index+"."+level, 0);
 	}
 
 	public void initMap(){
-		active = PreviewLabs.PlayerPrefs.GetBool(MapActive+spriteName, false);
+		active = PreviewLabs.PlayerPrefs.GetBool(MapActive+index, false);
 	}
 }

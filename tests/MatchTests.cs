@@ -114,6 +114,10 @@ public class MatchTests
 		Assert.Equal(15, maps.getZombieModeMap(20));
 		maps.GetCurMap().setMapRank(3, 2);
 		Assert.Equal(2, maps.GetMapByIndex(14).getMapRank(3));
+		Assert.Equal(0, maps.GetMapByIndex(13).getMapRank(3));
+		maps.GetMapByIndex(5).setActive(true);
+		Play.Restart();
+		Assert.False(new MapManagerR().GetMapByIndex(6).isActive());
 		maps.UnlockAllMaps();
 		Play.Restart();
 		Assert.True(new MapManagerR().GetMapByIndex(14).isActive());
