@@ -87,6 +87,7 @@ public class GameManagerInterface {
 
 			}catch(Exception ex){
 				//获取信息失败
+				ret=-1;
 			}
 			
 		}
@@ -143,6 +144,7 @@ public class GameManagerInterface {
 			
 		}catch(Exception ex){
 			//获取信息失败
+			ret=-1;
 		}
 		
 	}

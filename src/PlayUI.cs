@@ -120,7 +120,7 @@ public class PlayUI : MonoBehaviour
 		GameR.fov = this.cameraFovS.sliderValue * (GameR.fovmax - GameR.fovmin) + GameR.fovmin;
 		if (!this.playerRManager)
 		{
-			this.playerRManager = (GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PlayerRManager)) as PlayerRManager);
+			this.playerRManager = (GameObject.FindGameObjectWithTag("Player")?.GetComponent(typeof(PlayerRManager)) as PlayerRManager);
 		}
 		UnityEngine.Debug.Log(this.tjWpSprite);
 		// Scale of the widget relative to the reference sprite, so other weapon sprites keep the
@@ -138,7 +138,7 @@ public class PlayUI : MonoBehaviour
 		// after Awake.
 		if (!this.playerRManager)
 		{
-			this.playerRManager = (GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PlayerRManager)) as PlayerRManager);
+			this.playerRManager = (GameObject.FindGameObjectWithTag("Player")?.GetComponent(typeof(PlayerRManager)) as PlayerRManager);
 		}
 		this.SSColor3(this.medicalSS, GameR.propManager.getMedical().getCount());
 		this.SSColor2(this.eggSS, GameR.propManager.getDecoy().getCount());
