@@ -125,8 +125,8 @@ public class PlayUI : MonoBehaviour
 		UnityEngine.Debug.Log(this.tjWpSprite);
 		// Scale of the widget relative to the reference sprite, so other weapon sprites keep the
 		// same proportion in ShowTjWeapon; throws if the atlas lacks that sprite.
-		this.tjWpScaleX = this.tjWpSprite.localSize.x / (float)this.tjWpSprite.atlas.GetSprite("ak47_normal").width;
-		this.tjWpScaleY = this.tjWpSprite.localSize.y / (float)this.tjWpSprite.atlas.GetSprite("ak47_normal").height;
+		this.tjWpScaleX = this.tjWpSprite.localSize.x / this.tjWpSprite.atlas.GetSprite("ak47_normal").width;
+		this.tjWpScaleY = this.tjWpSprite.localSize.y / this.tjWpSprite.atlas.GetSprite("ak47_normal").height;
 		this.ydPanel.SetActive(false);
 		this.blood.gameObject.SetActive(false);
 		GameR.SetGameState(GameState.GAMEPLAY);
@@ -151,8 +151,7 @@ public class PlayUI : MonoBehaviour
 		{
 			this.SSColor(this.clipSS, GameR.weaponManager.GetCurSelectWeapon().getClips());
 		}
-		GameMode gameMode = GameR.modeManager.curMode;
-		if (gameMode != GameMode.ZombieMode)
+		if (GameR.modeManager.curMode != GameMode.ZombieMode)
 		{
 			if (this.sjSlider.gameObject.activeSelf)
 			{
@@ -299,17 +298,11 @@ public class PlayUI : MonoBehaviour
 		WeaponR weaponR = GameR.weaponManager.GetCurSelectWeapon();
 		if (GameR.weaponManager.getCurSelectedGun() == 20)
 		{
-			this.gunClip.text = string.Empty + 0;
+			this.gunClip.text = "0";
 		}
 		else
 		{
-			this.gunClip.text = string.Concat(new object[]
-			{
-				string.Empty,
-				weaponR.bullets,
-				"/",
-				weaponR.clips
-			});
+			this.gunClip.text = weaponR.bullets + "/" + weaponR.clips;
 		}
 		this.medicalCount.text = "X" + GameR.propManager.getMedical().getCount();
 		this.coinsCount.text = string.Empty + PlayerRManager.player.coins;
@@ -323,30 +316,18 @@ public class PlayUI : MonoBehaviour
 		case GameMode.CompetitiveMode:
 		case GameMode.SniperMode:
 		case GameMode.KnifeMode:
-			this.killCount.text = string.Concat(new object[]
-			{
-				string.Empty,
-				GangsterQModeManager.killedCount,
-				"/",
-				GangsterQModeManager.gangstersCount
-			});
+			this.killCount.text = GangsterQModeManager.killedCount + "/" + GangsterQModeManager.gangstersCount;
 			// Float division; with gangstersCount 0 this yields NaN or infinity rather than
 			// throwing.
-			this.leftSlider.sliderValue = (float)GangsterQModeManager.killedCount / (float)GangsterQModeManager.gangstersCount;
+			this.leftSlider.sliderValue = (float)GangsterQModeManager.killedCount / GangsterQModeManager.gangstersCount;
 			this.curLevel.transform.parent.gameObject.SetActive(false);
 			break;
 		case GameMode.ZombieMode:
 		{
 			// Total to kill in zombie mode counts normal zombies plus both boss kinds.
-			int num = ZombieQModeManager.zombiesCount + ZombieQModeManager.bossCount + ZombieQModeManager.mediumBossCount;
-			this.killCount.text = string.Concat(new object[]
-			{
-				string.Empty,
-				ZombieQModeManager.killedCount,
-				"/",
-				num
-			});
-			this.leftSlider.sliderValue = (float)ZombieQModeManager.killedCount / (float)num;
+			int toKill = ZombieQModeManager.zombiesCount + ZombieQModeManager.bossCount + ZombieQModeManager.mediumBossCount;
+			this.killCount.text = ZombieQModeManager.killedCount + "/" + toKill;
+			this.leftSlider.sliderValue = (float)ZombieQModeManager.killedCount / toKill;
 			this.curLevel.transform.parent.gameObject.SetActive(true);
 			this.curLevel.text = string.Empty + ZombieQModeManager.curSelectLevel;
 			break;
@@ -396,16 +377,16 @@ public class PlayUI : MonoBehaviour
 	/// </summary>
 	public void PlayBtnResponse()
 	{
-		string text = BtnClick.btnname;
-		UnityEngine.Debug.Log(text);
-		if ("Reload".Equals(text))
+		string btnName = BtnClick.btnname;
+		UnityEngine.Debug.Log(btnName);
+		if ("Reload".Equals(btnName))
 		{
 			if (this.playerRManager)
 			{
 				this.playerRManager.ReloadGun(true);
 			}
 		}
-		else if ("Sniper".Equals(text))
+		else if ("Sniper".Equals(btnName))
 		{
 			this.playerRManager.DoSniper();
 			if (this.playerRManager.bSight)
@@ -417,18 +398,18 @@ public class PlayUI : MonoBehaviour
 				this.cameraFovS.gameObject.SetActive(false);
 			}
 		}
-		else if ("Pause".Equals(text))
+		else if ("Pause".Equals(btnName))
 		{
 			PauseUI.pauseUIScript.ShowQPause();
 		}
-		else if ("Jump".Equals(text))
+		else if ("Jump".Equals(btnName))
 		{
 			if (this.playerRManager)
 			{
 				this.playerRManager.Jump();
 			}
 		}
-		else if ("Crouch".Equals(text))
+		else if ("Crouch".Equals(btnName))
 		{
 			if (this.playerRManager)
 			{
@@ -445,7 +426,7 @@ public class PlayUI : MonoBehaviour
 				this.bHide = !this.bHide;
 			}
 		}
-		else if ("SwitchGun".Equals(text))
+		else if ("SwitchGun".Equals(btnName))
 		{
 			// From the grenade slot, sniper and knife modes return to the sub gun and other modes
 			// to the main gun; outside it those two modes jump to the grenade slot and others swap
@@ -475,7 +456,7 @@ public class PlayUI : MonoBehaviour
 			}
 			this.updatePlayData();
 		}
-		else if ("Clips".Equals(text))
+		else if ("Clips".Equals(btnName))
 		{
 			if (GameR.weaponManager.getCurSelectedGun() != 20)
 			{
@@ -491,10 +472,10 @@ public class PlayUI : MonoBehaviour
 				else
 				{
 					// Shop.Buy returns how many were bought; 0 means nothing was bought.
-					int num = Shop.Buy(5, clipPrice);
-					if (num != 0)
+					int bought = Shop.Buy(5, clipPrice);
+					if (bought != 0)
 					{
-						weaponR.setClips(weaponR.getClips() + num, false);
+						weaponR.setClips(weaponR.getClips() + bought, false);
 						UnityEngine.Debug.Log("clips:" + weaponR.getClips());
 						this.updatePlayData();
 					}
@@ -503,15 +484,15 @@ public class PlayUI : MonoBehaviour
 			else
 			{
 				PropR curSelectedGrenades = GameR.propManager.getCurSelectedGrenades();
-				int num = Shop.Buy(5, curSelectedGrenades.getPrice());
-				if (num != 0)
+				int bought = Shop.Buy(5, curSelectedGrenades.getPrice());
+				if (bought != 0)
 				{
-					curSelectedGrenades.setCount(curSelectedGrenades.getCount() + num, false);
+					curSelectedGrenades.setCount(curSelectedGrenades.getCount() + bought, false);
 					this.updatePlayData();
 				}
 			}
 		}
-		else if ("Medical".Equals(text))
+		else if ("Medical".Equals(btnName))
 		{
 			PropR medical = GameR.propManager.getMedical();
 			PlayerR player = PlayerRManager.player;
@@ -533,15 +514,15 @@ public class PlayUI : MonoBehaviour
 			}
 			else
 			{
-				int num = Shop.Buy(5, medical.getPrice());
-				if (num != 0)
+				int bought = Shop.Buy(5, medical.getPrice());
+				if (bought != 0)
 				{
-					medical.setCount(medical.getCount() + num, false);
+					medical.setCount(medical.getCount() + bought, false);
 				}
 			}
 			this.updatePlayData();
 		}
-		else if ("Grenade".Equals(text))
+		else if ("Grenade".Equals(btnName))
 		{
 			if (GameR.weaponManager.getCurSelectedGun() != 20)
 			{
@@ -550,24 +531,24 @@ public class PlayUI : MonoBehaviour
 			}
 			else
 			{
-				PropR curSelectedGrenades2 = GameR.propManager.getCurSelectedGrenades();
-				int num = Shop.Buy(5, curSelectedGrenades2.getPrice());
-				if (num != 0)
+				PropR curSelectedGrenades = GameR.propManager.getCurSelectedGrenades();
+				int bought = Shop.Buy(5, curSelectedGrenades.getPrice());
+				if (bought != 0)
 				{
-					curSelectedGrenades2.setCount(curSelectedGrenades2.getCount() + num, false);
+					curSelectedGrenades.setCount(curSelectedGrenades.getCount() + bought, false);
 					this.updatePlayData();
 				}
 			}
 		}
-		else if ("Decoy".Equals(text))
+		else if ("Decoy".Equals(btnName))
 		{
 			PropR decoy = GameR.propManager.getDecoy();
 			if (decoy.getCount() <= 0)
 			{
-				int num = Shop.Buy(5, decoy.getPrice());
-				if (num != 0)
+				int bought = Shop.Buy(5, decoy.getPrice());
+				if (bought != 0)
 				{
-					decoy.setCount(decoy.getCount() + num, false);
+					decoy.setCount(decoy.getCount() + bought, false);
 					this.updatePlayData();
 				}
 			}
@@ -581,23 +562,23 @@ public class PlayUI : MonoBehaviour
 				this.eggStartCoolTime = Time.time;
 				if (!Egg.bHasEgg)
 				{
-					Transform transform = PlayerRManager.player.playerController.transform;
-					Vector3 eulerAngles = transform.eulerAngles;
+					Transform playerTransform = PlayerRManager.player.playerController.transform;
+					Vector3 eulerAngles = playerTransform.eulerAngles;
 					// Keeps only the yaw so the decoy is thrown level along the player's facing.
 					eulerAngles.z = (eulerAngles.x = 0f);
-					GameObject gameObject = UnityEngine.Object.Instantiate(GameR.propManager.getDecoy().pref, transform.position, Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z)) as GameObject;
-					gameObject.rigidbody.AddForce(gameObject.transform.forward * 2500f);
+					GameObject thrownDecoy = UnityEngine.Object.Instantiate(GameR.propManager.getDecoy().pref, playerTransform.position, Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z)) as GameObject;
+					thrownDecoy.rigidbody.AddForce(thrownDecoy.transform.forward * 2500f);
 					decoy.setCount(decoy.getCount() - 1, false);
 					Egg.liveTime = 10f;
 					this.updatePlayData();
 				}
 			}
 		}
-		else if ("RecommandWP".Equals(text))
+		else if ("RecommandWP".Equals(btnName))
 		{
 			TJWpUI.tJWpUIScript.ShowRecommandWp(this.curTjWeapon);
 		}
-		else if ("NewGift".Equals(text))
+		else if ("NewGift".Equals(btnName))
 		{
 			NewPGiftUI.newpGiftUIScript.ShowNewPGiftUI(true);
 		}
@@ -621,8 +602,8 @@ public class PlayUI : MonoBehaviour
 			this.tjWpSprite.spriteName = GameR.weaponManager.GetWeapon(this.curTjWeapon).spriteName;
 			// Applies the scale from Awake so each weapon sprite keeps its native aspect at the
 			// reference size.
-			this.tjWpSprite.width = (int)(this.tjWpScaleX * (float)this.tjWpSprite.atlas.GetSprite(this.tjWpSprite.spriteName).width);
-			this.tjWpSprite.height = (int)(this.tjWpScaleY * (float)this.tjWpSprite.atlas.GetSprite(this.tjWpSprite.spriteName).height);
+			this.tjWpSprite.width = (int)(this.tjWpScaleX * this.tjWpSprite.atlas.GetSprite(this.tjWpSprite.spriteName).width);
+			this.tjWpSprite.height = (int)(this.tjWpScaleY * this.tjWpSprite.atlas.GetSprite(this.tjWpSprite.spriteName).height);
 		}
 		else
 		{
@@ -650,8 +631,8 @@ public class PlayUI : MonoBehaviour
 			this.cameraFovS.gameObject.SetActive(false);
 			// A prop's power is its cooldown in seconds; the reciprocals drive the overlay fill
 			// and must not be zero.
-			this.eggCoolTime = (float)GameR.propManager.getDecoy().getPower();
-			PlayUI.gCoolTime = (float)GameR.propManager.getCurSelectedGrenades().getPower();
+			this.eggCoolTime = GameR.propManager.getDecoy().getPower();
+			PlayUI.gCoolTime = GameR.propManager.getCurSelectedGrenades().getPower();
 			this.eggCoolTime2 = 1f / this.eggCoolTime;
 			this.gCoolTime2 = 1f / PlayUI.gCoolTime;
 			if (GameR.modeManager.curMode == GameMode.ZombieMode)

@@ -29,8 +29,8 @@ public class TJWpUI : MonoBehaviour
 		TJWpUI.tJWpUIScript = this;
 		this.tJWpUI.SetActive(false);
 		// Reference scale for resizing other weapon sprites; "ak47_gold" must be in the atlas.
-		this.wpScaleX = this.gunSprite.localSize.x / (float)this.gunSprite.atlas.GetSprite("ak47_gold").width;
-		this.wpScaleY = this.gunSprite.localSize.y / (float)this.gunSprite.atlas.GetSprite("ak47_gold").height;
+		this.wpScaleX = this.gunSprite.localSize.x / this.gunSprite.atlas.GetSprite("ak47_gold").width;
+		this.wpScaleY = this.gunSprite.localSize.y / this.gunSprite.atlas.GetSprite("ak47_gold").height;
 	}
 
 	private void Update()
@@ -39,12 +39,12 @@ public class TJWpUI : MonoBehaviour
 
 	public void TJWpBtnResponse()
 	{
-		string text = BtnClick.btnname;
-		if ("OK".Equals(text))
+		string btnName = BtnClick.btnname;
+		if ("OK".Equals(btnName))
 		{
 			this.CloseRecommandUI();
 		}
-		else if ("Unlock".Equals(text))
+		else if ("Unlock".Equals(btnName))
 		{
 			// A non-null pay item name means payment through Android; the result comes back by
 			// name to UnlockWeaponCallback2 on this object.
@@ -80,9 +80,9 @@ public class TJWpUI : MonoBehaviour
 		this.gunSprite.spriteName = weapon.spriteName;
 		this.gunName.transform.parent.gameObject.SetActive(true);
 		string payItemName = GameR.weaponManager.getPayItemName((GUNS)this.curTjWeapon);
-		this.gunSprite.width = (int)(this.wpScaleX * (float)this.gunSprite.atlas.GetSprite(this.gunSprite.spriteName).width);
-		this.gunSprite.height = (int)(this.wpScaleY * (float)this.gunSprite.atlas.GetSprite(this.gunSprite.spriteName).height);
-		if (GameR.weaponManager.getPayItemName((GUNS)this.curTjWeapon) == null)
+		this.gunSprite.width = (int)(this.wpScaleX * this.gunSprite.atlas.GetSprite(this.gunSprite.spriteName).width);
+		this.gunSprite.height = (int)(this.wpScaleY * this.gunSprite.atlas.GetSprite(this.gunSprite.spriteName).height);
+		if (payItemName == null)
 		{
 			this.price.text = weapon.price + GameStringR.coins;
 		}
