@@ -77,23 +77,23 @@ public class WeaponAnimR : MonoBehaviour
  
 	    }
 	    else {
-	        WeaponR tmp = GameR.weaponManager.GetCurSelectWeapon();
+	        WeaponR weapon = GameR.weaponManager.GetCurSelectWeapon();
 	        // The shot interval depends on the gun: a fixed value for 4, 5 and 18, otherwise a
 	        // fraction of the shoot1 clip length, e.g. a 1 s clip gives 0.22 s.
 	        if(PlayerRManager.player.curSelectedGun == 4 || PlayerRManager.player.curSelectedGun==5)
 	        {
-	            tmp.SetShootingInterval(0.067F);
+	            weapon.SetShootingInterval(0.067F);
 	        }
 	        else if(PlayerRManager.player.curSelectedGun == 3)
 	        {
-	            tmp.SetShootingInterval((animation["shoot1"].clip.length) * 0.11f);
+	            weapon.SetShootingInterval((animation["shoot1"].clip.length) * 0.11f);
 	        }else if(PlayerRManager.player.curSelectedGun == 18)
 	        {
-	            tmp.SetShootingInterval(1.23F);
+	            weapon.SetShootingInterval(1.23F);
 	        }
 	        else
 	        {
-	            tmp.SetShootingInterval((animation["shoot1"].clip.length) * 0.22f);
+	            weapon.SetShootingInterval((animation["shoot1"].clip.length) * 0.22f);
 	            Debug.Log("ShootingInterval:" + (animation["shoot1"].clip.length) * 0.22f);
 	        }
         

@@ -46,7 +46,7 @@ public class WeaponR : UnityEngine.Object
 	
     public float shootingInterval;
 	public int bullets;
-    private float attackPower2 ;
+    private float baseAttackPower ;
 
 	/// <summary>
 	/// Level scales the base power by LV/5; for base 10 at LV 5 the result is 20.
@@ -55,12 +55,12 @@ public class WeaponR : UnityEngine.Object
 	{
 		get
 		{
-			return attackPower2 + (LV/5.0f)*attackPower2;
+			return baseAttackPower + (LV/5.0f)*baseAttackPower;
 		}
 		
 		set
 		{
-			attackPower2 = value;
+			baseAttackPower = value;
 		}
 	}
     public  bool active;
@@ -287,10 +287,10 @@ public class WeaponR : UnityEngine.Object
 	{
 		bullets = PlayerPrefs.GetInt(WeaponBullet + spriteName, 0);
 		// Only read here; no setter in this class writes WeaponAttackPower.
-		attackPower2 = PlayerPrefs.GetFloat(WeaponAttackPower + spriteName, 0);
-		if(attackPower2 <= 0)
+		baseAttackPower = PlayerPrefs.GetFloat(WeaponAttackPower + spriteName, 0);
+		if(baseAttackPower <= 0)
 		{
-			attackPower2 = initAttackPower;
+			baseAttackPower = initAttackPower;
 		}
 		active = PlayerPrefs.GetBool(WeaponActive + spriteName,false);
 		clips = PlayerPrefs.GetInt(WeaponClips + spriteName,0);
